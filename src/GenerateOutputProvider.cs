@@ -47,16 +47,18 @@ namespace SmartTemplateEngine.Providers
 
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
          object[] args = new object[]{};
-         // Each call returns a new instance, and Initialize is never invoked here.
-         return (GenerateOutputProvider)ctor.Invoke(args);
+         // Each call returns a new instance, initialized with its entry's name and attributes.
+         GenerateOutputProvider instance = (GenerateOutputProvider)ctor.Invoke(args);
+         instance.Initialize(provider.Name, provider.Attributes);
+         return instance;
       }
 
-      public static ParseTemplateProvider Instance(string providerName)
+      public static GenerateOutputProvider Instance(string providerName)
       {
          Type providerType = null;
          string cacheProviderName = null;
 
-         ParseTemplateConfiguration config = ParseTemplateConfiguration.GetConfig();
+         GenerateOutputConfiguration config = GenerateOutputConfiguration.GetConfig();
          // Load up the provider
          Provider provider = (Provider)config.Providers[providerName];
 
@@ -78,7 +80,9 @@ namespace SmartTemplateEngine.Providers
 
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
          object[] args = new object[]{};
-         return (ParseTemplateProvider)ctor.Invoke(args);
+         GenerateOutputProvider instance = (GenerateOutputProvider)ctor.Invoke(args);
+         instance.Initialize(provider.Name, provider.Attributes);
+         return instance;
       }
 
       /// <summary>

@@ -44,7 +44,9 @@ namespace SmartTemplateEngine.Providers
 
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
          object[] args = new object[]{};
-         return (ParseTemplateProvider)ctor.Invoke(args);
+         ParseTemplateProvider instance = (ParseTemplateProvider)ctor.Invoke(args);
+         instance.Initialize(provider.Name, provider.Attributes);
+         return instance;
       }
 
       /// <summary>
@@ -80,7 +82,9 @@ namespace SmartTemplateEngine.Providers
          // constructor per name.
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
          object[] args = new object[]{};
-         return (ParseTemplateProvider)ctor.Invoke(args);
+         ParseTemplateProvider instance = (ParseTemplateProvider)ctor.Invoke(args);
+         instance.Initialize(provider.Name, provider.Attributes);
+         return instance;
       }
 
       public abstract Template Parse(Template template); 

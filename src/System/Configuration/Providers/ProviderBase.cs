@@ -8,8 +8,8 @@ namespace  System.Configuration.Providers
     public abstract class ProviderBase
     {
         /// <summary>
-        /// Receives the entry name and its custom attributes. The Instance methods shown never call
-        /// it.
+        /// Receives the entry name and its custom attributes. The Instance methods call it on each
+        /// new provider.
         /// </summary>
         public abstract void Initialize(string name, NameValueCollection configValue);
         
