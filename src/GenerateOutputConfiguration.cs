@@ -24,12 +24,12 @@ namespace SmartTemplateEngine.Providers
          defaultProvider = attributeCollection["defaultProvider"].Value;
 
          // load providers
-         foreach (XmlNode fileSystemNode in node.ChildNodes)
+         foreach (XmlNode child in node.ChildNodes)
          {
             // Every "providers" child is processed in document order, so later blocks can add to
             // or remove from earlier ones.
-            if (fileSystemNode.Name == "providers")
-               GetProviders(fileSystemNode);
+            if (child.Name == "providers")
+               GetProviders(child);
          }
       }
 
