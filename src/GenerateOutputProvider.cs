@@ -36,8 +36,7 @@ namespace SmartTemplateEngine.Providers
                providerType = Type.GetType(provider.Type);
                // Only a public parameterless constructor is looked up, so providers must declare
                // one.
-               Type[] constructorArgs = Type.EmptyTypes;
-               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(constructorArgs));
+               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(Type.EmptyTypes));
             }
             catch (Exception ex)
             {
@@ -46,9 +45,8 @@ namespace SmartTemplateEngine.Providers
          }
 
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
-         object[] args = new object[]{};
          // Each call returns a new instance, initialized with its entry's name and attributes.
-         GenerateOutputProvider instance = (GenerateOutputProvider)ctor.Invoke(args);
+         GenerateOutputProvider instance = (GenerateOutputProvider)ctor.Invoke(Array.Empty<object>());
          instance.Initialize(provider.Name, provider.Attributes);
          return instance;
       }
@@ -69,8 +67,7 @@ namespace SmartTemplateEngine.Providers
             try
             {
                providerType = Type.GetType(provider.Type);
-               Type[] constructorArgs = Type.EmptyTypes;
-               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(constructorArgs));
+               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(Type.EmptyTypes));
             }
             catch (Exception ex)
             {
@@ -79,8 +76,7 @@ namespace SmartTemplateEngine.Providers
          }
 
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
-         object[] args = new object[]{};
-         GenerateOutputProvider instance = (GenerateOutputProvider)ctor.Invoke(args);
+         GenerateOutputProvider instance = (GenerateOutputProvider)ctor.Invoke(Array.Empty<object>());
          instance.Initialize(provider.Name, provider.Attributes);
          return instance;
       }

@@ -33,8 +33,7 @@ namespace SmartTemplateEngine.Providers
                // A null result for an unknown type name leads to a NullReferenceException, which
                // is wrapped below.
                providerType = Type.GetType(provider.Type);
-               Type[] constructorArgs = Type.EmptyTypes;
-               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(constructorArgs));
+               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(Type.EmptyTypes));
             }
             catch (Exception ex)
             {
@@ -43,8 +42,7 @@ namespace SmartTemplateEngine.Providers
          }
 
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
-         object[] args = new object[]{};
-         ParseTemplateProvider instance = (ParseTemplateProvider)ctor.Invoke(args);
+         ParseTemplateProvider instance = (ParseTemplateProvider)ctor.Invoke(Array.Empty<object>());
          instance.Initialize(provider.Name, provider.Attributes);
          return instance;
       }
@@ -69,8 +67,7 @@ namespace SmartTemplateEngine.Providers
             try
             {
                providerType = Type.GetType(provider.Type);
-               Type[] constructorArgs = Type.EmptyTypes;
-               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(constructorArgs));
+               EntLibHelper.StoreInCache(cacheProviderName, providerType.GetConstructor(Type.EmptyTypes));
             }
             catch (Exception ex)
             {
@@ -81,8 +78,7 @@ namespace SmartTemplateEngine.Providers
          // Uses the same cache key format as Instance(), so both overloads share one cached
          // constructor per name.
          ConstructorInfo  ctor = (ConstructorInfo)EntLibHelper.GetCachedObject(cacheProviderName);
-         object[] args = new object[]{};
-         ParseTemplateProvider instance = (ParseTemplateProvider)ctor.Invoke(args);
+         ParseTemplateProvider instance = (ParseTemplateProvider)ctor.Invoke(Array.Empty<object>());
          instance.Initialize(provider.Name, provider.Attributes);
          return instance;
       }
