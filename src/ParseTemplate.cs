@@ -6,8 +6,8 @@ namespace SmartTemplateEngine.Providers
    {
       public static Template Parse(Template template)
       {
-               // Resolves the default parse provider on every call, then delegates to it.
-               return ParseTemplateProvider.Instance().Parse(template);
+         // Resolves the default parse provider on every call, then delegates to it.
+         return ParseTemplateProvider.Instance().Parse(template);
       }
    }
 }
